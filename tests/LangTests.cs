@@ -31,6 +31,10 @@ namespace CarModLib.Tests
             LanguageType kept = Lang.language;
             Assert.False(Lang.InitLanguage());
             Assert.Same(kept, Lang.language);
+
+            File.WriteAllText("./Languages/current.xml", "<LanguageType><L1>");
+            Assert.False(Lang.InitLanguage());
+            Assert.Null(Lang.language);
         }
 
         [Fact]

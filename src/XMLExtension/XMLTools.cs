@@ -111,10 +111,11 @@ namespace XMLExtension
             ICryptoTransform desdecrypt = DES.CreateDecryptor();
             CryptoStream cryptostreamDecr = new CryptoStream(fsread, desdecrypt, CryptoStreamMode.Read);
 
-            StreamWriter fsDecrypted = new StreamWriter(sOutputFilename);
-            fsDecrypted.Write(new StreamReader(cryptostreamDecr).ReadToEnd());
+            FileStream fsDecrypted = new FileStream(sOutputFilename, FileMode.Create, FileAccess.Write);
+            cryptostreamDecr.CopyTo(fsDecrypted);
             fsDecrypted.Flush();
             fsDecrypted.Close();
+            cryptostreamDecr.Close();
         }
 
         public static bool compresser(string cheminSource, string cheminDestination)
@@ -146,10 +147,11 @@ namespace XMLExtension
 
         public static bool decompression(string cheminSource, string cheminDestination)
         {
+            GZipStream Compresse = null;
             try
             {
                 FileStream srcFile = new FileStream(cheminSource, System.IO.FileMode.Open);
-                GZipStream Compresse = new GZipStream(srcFile, System.IO.Compression.CompressionMode.Decompress);
+                Compresse = new GZipStream(srcFile, System.IO.Compression.CompressionMode.Decompress);
 
                 //lire les 4 derniers octets du fichier qui correspondent à la taille initiale du Buffer
                 byte[] derniercarctere = new byte[4];
@@ -183,6 +185,8 @@ namespace XMLExtension
             }
             catch (Exception e)
             {
+                if (Compresse != null)
+                    Compresse.Close();
                 System.Windows.Forms.MessageBox.Show(e.Message);
                 return false;
             }

@@ -102,7 +102,8 @@ namespace ThumbnaIV_01.Languages
 
         /// <summary>
         /// Returns false when neither language file exists, and language then keeps whatever value
-        /// it already had.
+        /// it already had. It also returns false, with language null, when the file it reads is
+        /// broken.
         /// </summary>
         public static bool InitLanguage()
         {
@@ -112,14 +113,14 @@ namespace ThumbnaIV_01.Languages
             if (File.Exists("./Languages/current.xml"))
             {
                 language = XMLExtension.XMLTools.LoadXml("./Languages/current.xml", typeof(LanguageType)) as LanguageType;
-                status = true;
+                status = language != null;
             }
             else
             {
                 if (File.Exists("./Languages/Rescue-current.xml"))
                 {
                     language = XMLExtension.XMLTools.LoadXml("./Languages/Rescue-current.xml", typeof(LanguageType)) as LanguageType;
-                    status = true;
+                    status = language != null;
                 }
             }
             return status;
