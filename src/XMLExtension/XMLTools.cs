@@ -165,14 +165,14 @@ namespace XMLExtension
                 //ajouter 100 bites pour plus de sécurité
                 byte[] Buffer = new byte[tailleBuffer + 100];
 
-                int piolo = 0;
+                int offset = 0;
 
                 while (true)
                 {
-                    int l = Compresse.Read(Buffer, piolo, 100);
+                    int l = Compresse.Read(Buffer, offset, 100);
                     if (l == 0)
                         break;
-                    piolo += l;
+                    offset += l;
                 }
 
                 srcFile = new FileStream(cheminDestination, System.IO.FileMode.Create);
